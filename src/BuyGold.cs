@@ -1,0 +1,130 @@
+[System.Serializable]
+public class BuyGold:UnityEngine.MonoBehaviour {
+	public UnityEngine.GameObject scriptWithMethodToInvoke;
+	public UnityEngine.GameObject RechangeGameObject;
+	public BuyGold ()
+	{
+	}
+
+	public virtual void Start ()
+	{
+		
+	}
+	
+	public virtual void Update ()
+	{
+		
+	}
+	
+	public virtual void Buy (string name)
+	{
+			AndroidPlugin.Purchase(name);	
+	}
+
+	public virtual void SetBuySuccess (string name)
+	{
+		string name1 = name;
+		if(name1 == "removead")
+		{
+				AndroidPlugin.ShowHideAdBanner(false);
+                UnityEngine.PlayerPrefs.SetInt("AD", 1);
+
+		}
+		else if(name1 == "1000")
+		{
+			UnityEngine.PlayerPrefs.SetInt("TotalCoin",UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 1000);
+			UnityEngine.PlayerPrefs.SetInt("HaveGotCoin",UnityEngine.PlayerPrefs.GetInt("HaveGotCoin", 0) + 1000);
+			
+			GoldEle.changeCoin =  true;	
+            
+
+
+		}
+		else if(name1 == "5000")
+		{
+            UnityEngine.PlayerPrefs.SetInt("TotalCoin", UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 5000);
+			UnityEngine.PlayerPrefs.SetInt("HaveGotCoin",UnityEngine.PlayerPrefs.GetInt("HaveGotCoin", 0) + 5000);
+			
+			GoldEle.changeCoin =  true;		
+		}
+		else if(name1 == "12000")
+		{
+            UnityEngine.PlayerPrefs.SetInt("TotalCoin", UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 12000);
+            UnityEngine.PlayerPrefs.SetInt("HaveGotCoin",UnityEngine.PlayerPrefs.GetInt("HaveGotCoin", 0) + 12000);
+			
+			GoldEle.changeCoin =  true;		
+
+		}
+		else if(name1 == "25000")
+		{
+            UnityEngine.PlayerPrefs.SetInt("TotalCoin", UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 25000);
+            UnityEngine.PlayerPrefs.SetInt("HaveGotCoin", UnityEngine.PlayerPrefs.GetInt("HaveGotCoin", 0) + 25000);
+			
+			GoldEle.changeCoin =  true;		
+		}
+		else if(name1 == "85000")
+		{
+            UnityEngine.PlayerPrefs.SetInt("TotalCoin", UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 85000);
+            UnityEngine.PlayerPrefs.SetInt("HaveGotCoin", UnityEngine.PlayerPrefs.GetInt("HaveGotCoin", 0) + 85000);
+			GoldEle.changeCoin =  true;			
+
+		}
+		else if(name1 == "smscharge1000")
+		{
+			UnityEngine.PlayerPrefs.SetInt("TotalCoin",UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 1000);
+			UnityEngine.PlayerPrefs.SetInt("HaveGotCoin",UnityEngine.PlayerPrefs.GetInt("HaveGotCoin", 0) + 1000);
+			
+			GoldEle.changeCoin =  true;	
+            BuyItem();
+			GoBack();
+				
+		}
+	}
+
+	public virtual void SetBuyFail (string name)
+	{
+		UnityEngine.MonoBehaviour.print((object)(Boo.Lang.Runtime.RuntimeServices.op_Addition("fail:", name)));
+		
+		if(name == "smscharge1000")
+		{ 
+			GoBack();
+		}
+	}
+
+	public virtual void GoToGold ()
+	{
+		ReSetPosition();
+		if(scriptWithMethodToInvoke != (UnityEngine.Object)null){
+			scriptWithMethodToInvoke.SendMessage("GoToGold") ;
+		}
+		
+	}
+
+	public virtual void GoBack ()
+	{
+		ReSetPosition();
+		if(scriptWithMethodToInvoke != (UnityEngine.Object)null){
+			scriptWithMethodToInvoke.SendMessage("GoBack") ;
+		}
+	}
+
+	public virtual void ReSetPosition ()
+	{
+		((UnityEngine.Component)this).transform.localPosition = new UnityEngine.Vector3((float)0,(float)(60),(float)0);
+	}
+
+	public virtual void CtrlButton (bool enabled)
+	{
+		((UIButton) (object)((UnityEngine.Component) ((UnityEngine.Component) this.transform.FindChild("ButtonReplay")).GetComponent(typeof(UIButton)))).controlIsEnabled = enabled;
+		((UIButton) (object)((UnityEngine.Component) ((UnityEngine.Component) this.transform.FindChild("SMS").FindChild("MordGold")).GetComponent(typeof(UIButton)))).controlIsEnabled = enabled;
+		((UIButton) (object)((UnityEngine.Component) ((UnityEngine.Component) this.transform.FindChild("SMS").FindChild("SendSMS")).GetComponent(typeof(UIButton)))).controlIsEnabled = enabled;
+	}
+
+	public virtual void BuyItem ()
+	{       
+		if(scriptWithMethodToInvoke != (UnityEngine.Object)null){
+			scriptWithMethodToInvoke.SendMessage("BuyItem") ;
+		}
+	}
+
+}
