@@ -102,6 +102,7 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
         num++;
         if (num > 9) {
             this.transform.FindChild("Number31").renderer.material.mainTexture = numTexture[num / 10];
+            this.transform.FindChild("Number32").renderer.enabled = true;
             this.transform.FindChild("Number32").renderer.material.mainTexture = numTexture[num % 10];
         } else {
             this.transform.FindChild("Number31").renderer.material.mainTexture = numTexture[num];
@@ -117,6 +118,7 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
         num2++;
         if (num1 > 9) {
             this.transform.FindChild("Number11").renderer.material.mainTexture = numTexture[num1 / 10];
+            this.transform.FindChild("Number12").renderer.enabled = true;
             this.transform.FindChild("Number12").renderer.material.mainTexture = numTexture[num1 % 10];
         } else {
             this.transform.FindChild("Number11").renderer.material.mainTexture = numTexture[num1];
@@ -124,6 +126,7 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
         }
         if (num2 > 9) {
             this.transform.FindChild("Number21").renderer.material.mainTexture = numTexture[num2 / 10];
+            this.transform.FindChild("Number22").renderer.enabled = true;
             this.transform.FindChild("Number22").renderer.material.mainTexture = numTexture[num2 % 10];
         } else {
             this.transform.FindChild("Number21").renderer.material.mainTexture = numTexture[num2];

@@ -155,6 +155,14 @@ public class LevelSelector : MonoBehaviour
 	{
 	}
 
+	public virtual void Update()
+	{
+		for (int i = 0; i < levels.Length; i++)
+		{
+			levels[i].Animate();
+		}
+	}
+
 	public virtual void SetLevel()
 	{
 		GameLevelInfo gameLevelInfo = null;

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class DressRoom : MonoBehaviour
+{
+	[NonSerialized]
+	public static bool haveShowDialogFlag;
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GoldEle : MonoBehaviour
+{
+	[NonSerialized]
+	public static bool changeCoin;
+}

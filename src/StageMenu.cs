@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class StageMenu : MonoBehaviour
+{
+	[NonSerialized]
+	public static bool haveSetTip;
+}
