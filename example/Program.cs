@@ -98,12 +98,13 @@ public static class Program
 			Renderer renderer = gameObject.GetComponent<Renderer>();
 			if (renderer != null)
 			{
-				line += " texture " + ((renderer.material.mainTexture != null) ? renderer.material.mainTexture.name : "none") + (renderer.enabled ? "" : " hidden");
+				Material material = renderer.material;
+				line += ((material.mainTexture != null) ? " texture " + material.mainTexture.name : ((material.name != null) ? " material " + material.name : "")) + (renderer.enabled ? "" : " hidden");
 			}
 			TextMesh text = gameObject.GetComponent<TextMesh>();
 			if (text != null)
 			{
-				line += " text \"" + text.text.Replace("\n", "\\n") + "\"";
+				line += " text \"" + text.text.Replace("\n", "\\n") + "\"" + ((text.font != null) ? " font " + text.font.name : "");
 			}
 			AudioSource audio = gameObject.GetComponent<AudioSource>();
 			if (audio != null)
