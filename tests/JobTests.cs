@@ -52,6 +52,8 @@ public class JobTests
 		Assert.Equal(0f, Play.Get<AnimPlane>("/Animation Planes/Back/Label").GetHitRect().width);
 		Assert.False(AndroidPlugin.bannerShown);
 		Assert.Equal("num2", Play.Texture("DifficultTip/Number31"));
+		Play.Run("press DifficultTip SetLittleLevelNum 11");
+		Assert.True(Play.Shown("DifficultTip/Number32"));
 	}
 
 	[Fact]
@@ -131,6 +133,8 @@ public class JobTests
 		Assert.Equal(60f, Play.Pos("ItemSMSDialog").y);
 		Assert.Equal("num5 num1 num2", string.Join(" ", new[] { "Number11", "Number21", "Number22" }.Select(n => Play.Texture("DifficultTip/" + n))));
 		Assert.False(Play.Shown("DifficultTip/Number12"));
+		Play.Run("press DifficultTip SetLittleLevelGameNum 11 4");
+		Assert.True(Play.Shown("DifficultTip/Number12"));
 		Play.Run("press DifficultTip SetBuySuccess removead");
 		Assert.Equal(1, PlayerPrefs.GetInt("AD"));
 		Assert.Contains("load scene " + GameConstants.KScreenShop, Play.Run("press DifficultTip GoToShop", "wait 0.5"));
