@@ -55,11 +55,6 @@ namespace UnityEngine
 		{
 			return x.GetHashCode() ^ y.GetHashCode();
 		}
-
-		public override string ToString()
-		{
-			return "(" + x.ToString("0.#") + ", " + y.ToString("0.#") + ")";
-		}
 	}
 
 	public struct Vector3
