@@ -83,7 +83,7 @@ public class BuyGold:UnityEngine.MonoBehaviour {
 
 	public virtual void SetBuyFail (string name)
 	{
-		UnityEngine.MonoBehaviour.print((object)(Boo.Lang.Runtime.RuntimeServices.op_Addition("fail:", name)));
+		print("fail:" + name);
 		
 		if(name == "smscharge1000")
 		{ 

@@ -5,9 +5,8 @@ public class ChangeChinese:UnityEngine.MonoBehaviour {
 	public string text = "ad";
 	public virtual void Start ()
 	{
-		bool isChineseLanguage = (!(((System.Enum) UnityEngine.Application.systemLanguage).ToString() == "Chinese") ? 0 : 1) != 0;
-		UnityEngine.MonoBehaviour.print((object)(Boo.Lang.Runtime.RuntimeServices.op_Addition("isChineseLanguage:", ((System.Enum) UnityEngine.Application.systemLanguage).ToString())
-		));
+		bool isChineseLanguage = UnityEngine.Application.systemLanguage.ToString() == "Chinese";
+		print("isChineseLanguage:" + UnityEngine.Application.systemLanguage);
 		if (isChineseLanguage) {
             UnityEngine.Font chineseFont = null;
             UnityEngine.Material chinaeseMaterial = null;

@@ -47,9 +47,9 @@ public class Dialog:UnityEngine.MonoBehaviour {
 
 			var control = default(int);
 			
-			UnityEngine.Rect[] rects = new UnityEngine.Rect[UnityScript.Lang.Extensions.get_length((System.Array)commands)];
+			UnityEngine.Rect[] rects = new UnityEngine.Rect[commands.Length];
 			k = 0;
-			for (; k < UnityScript.Lang.Extensions.get_length((System.Array)rects); k++) {
+			for (; k < rects.Length; k++) {
 				ref UnityEngine.Rect a = ref rects[k];
 				a = commands[k].GetHitRect();
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -218,7 +217,7 @@ public class LevelPanel
 						{
 							text = "Background/Level3/Level Menu/thumb";
 						}
-						container.texLevelThumb[levelIdx] = RuntimeServices.Coerce(Resources.Load(text + (levelIdx + 1)), typeof(Texture2D)) as Texture2D;
+						container.texLevelThumb[levelIdx] = Resources.Load(text + (levelIdx + 1)) as Texture2D;
 					}
 					thumb.SetImage(container.texLevelThumb[levelIdx]);
 				}

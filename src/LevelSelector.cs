@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -171,8 +170,8 @@ public class LevelSelector : MonoBehaviour
 			int num = 1;
 			while (num <= 18)
 			{
-				UnityScript.Lang.Array array = (UnityScript.Lang.Array)RuntimeServices.Coerce(gameLevelManager.GetGameLevel()[GameConstants.KBigLevel], typeof(UnityScript.Lang.Array));
-				gameLevelInfo = RuntimeServices.Coerce(array[18 - num], typeof(GameLevelInfo)) as GameLevelInfo;
+				UnityScript.Lang.Array array = gameLevelManager.GetGameLevel()[GameConstants.KBigLevel] as UnityScript.Lang.Array;
+				gameLevelInfo = array[18 - num] as GameLevelInfo;
 				if (gameLevelInfo.status != GameLevelStatus.Locked)
 				{
 					break;
@@ -214,8 +213,8 @@ public class LevelSelector : MonoBehaviour
 		if (levels[curSel].GetHitRect().Contains(vector))
 		{
 			UnityScript.Lang.Array array = gameLevelManager.GetGameLevel();
-			UnityScript.Lang.Array array2 = (UnityScript.Lang.Array)RuntimeServices.Coerce(array[(int)diff], typeof(UnityScript.Lang.Array));
-			GameLevelInfo gameLevelInfo = RuntimeServices.Coerce(array2[curSel], typeof(GameLevelInfo)) as GameLevelInfo;
+			UnityScript.Lang.Array array2 = array[(int)diff] as UnityScript.Lang.Array;
+			GameLevelInfo gameLevelInfo = array2[curSel] as GameLevelInfo;
 			if (gameLevelInfo.status == GameLevelStatus.Locked)
 			{
 				if (!haveSetTip)
@@ -231,7 +230,7 @@ public class LevelSelector : MonoBehaviour
 					int num = 1;
 					while (num < curSel)
 					{
-						GameLevelInfo gameLevelInfo3 = RuntimeServices.Coerce(array2[curSel - num], typeof(GameLevelInfo)) as GameLevelInfo;
+						GameLevelInfo gameLevelInfo3 = array2[curSel - num] as GameLevelInfo;
 						gameLevelInfo2 = gameLevelInfo3;
 						if (gameLevelInfo2.status != GameLevelStatus.Locked)
 						{
@@ -257,7 +256,7 @@ public class LevelSelector : MonoBehaviour
 
 	public virtual void ScrollMenuLayout_OnLayoutUpdate(object args)
 	{
-		ScrollMenuLayoutItem[] array = (ScrollMenuLayoutItem[])RuntimeServices.Coerce(args, typeof(ScrollMenuLayoutItem[]));
+		ScrollMenuLayoutItem[] array = (ScrollMenuLayoutItem[])args;
 		for (int i = 0; i < array.Length; i++)
 		{
 			levels[i].SetPos(array[i].GetPos());

@@ -77,9 +77,9 @@ public class ar:UnityEngine.MonoBehaviour {
 			var k = default(int);
 			var control = default(int);
 			
-			UnityEngine.Rect[] rects = new UnityEngine.Rect[UnityScript.Lang.Extensions.get_length((System.Array)commands)];
+			UnityEngine.Rect[] rects = new UnityEngine.Rect[commands.Length];
 			k=0;
-			for(; k<UnityScript.Lang.Extensions.get_length((System.Array)rects); k++)
+			for(; k<rects.Length; k++)
 			{
 				ref UnityEngine.Rect a = ref rects[k]; a = commands[k].GetHitRect();;
 			}
@@ -186,7 +186,7 @@ public class ar:UnityEngine.MonoBehaviour {
 	{
 		var k = default(int);
 
-		for (k = 0; k < UnityScript.Lang.Extensions.get_length((System.Array)elementSelect); k++) {
+		for (k = 0; k < elementSelect.Length; k++) {
 			if(k == selectIndex)
 				((UnityEngine.Component)elementSelect[k].transform).renderer.enabled = true;
 			else
