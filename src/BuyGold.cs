@@ -23,14 +23,13 @@ public class BuyGold:UnityEngine.MonoBehaviour {
 
 	public virtual void SetBuySuccess (string name)
 	{
-		string name1 = name;
-		if(name1 == "removead")
+		if(name == "removead")
 		{
 				AndroidPlugin.ShowHideAdBanner(false);
                 UnityEngine.PlayerPrefs.SetInt("AD", 1);
 
 		}
-		else if(name1 == "1000")
+		else if(name == "1000")
 		{
 			UnityEngine.PlayerPrefs.SetInt("TotalCoin",UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 1000);
 			UnityEngine.PlayerPrefs.SetInt("HaveGotCoin",UnityEngine.PlayerPrefs.GetInt("HaveGotCoin", 0) + 1000);
@@ -40,14 +39,14 @@ public class BuyGold:UnityEngine.MonoBehaviour {
 
 
 		}
-		else if(name1 == "5000")
+		else if(name == "5000")
 		{
             UnityEngine.PlayerPrefs.SetInt("TotalCoin", UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 5000);
 			UnityEngine.PlayerPrefs.SetInt("HaveGotCoin",UnityEngine.PlayerPrefs.GetInt("HaveGotCoin", 0) + 5000);
 			
 			GoldEle.changeCoin =  true;		
 		}
-		else if(name1 == "12000")
+		else if(name == "12000")
 		{
             UnityEngine.PlayerPrefs.SetInt("TotalCoin", UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 12000);
             UnityEngine.PlayerPrefs.SetInt("HaveGotCoin",UnityEngine.PlayerPrefs.GetInt("HaveGotCoin", 0) + 12000);
@@ -55,21 +54,21 @@ public class BuyGold:UnityEngine.MonoBehaviour {
 			GoldEle.changeCoin =  true;		
 
 		}
-		else if(name1 == "25000")
+		else if(name == "25000")
 		{
             UnityEngine.PlayerPrefs.SetInt("TotalCoin", UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 25000);
             UnityEngine.PlayerPrefs.SetInt("HaveGotCoin", UnityEngine.PlayerPrefs.GetInt("HaveGotCoin", 0) + 25000);
 			
 			GoldEle.changeCoin =  true;		
 		}
-		else if(name1 == "85000")
+		else if(name == "85000")
 		{
             UnityEngine.PlayerPrefs.SetInt("TotalCoin", UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 85000);
             UnityEngine.PlayerPrefs.SetInt("HaveGotCoin", UnityEngine.PlayerPrefs.GetInt("HaveGotCoin", 0) + 85000);
 			GoldEle.changeCoin =  true;			
 
 		}
-		else if(name1 == "smscharge1000")
+		else if(name == "smscharge1000")
 		{
 			UnityEngine.PlayerPrefs.SetInt("TotalCoin",UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 1000);
 			UnityEngine.PlayerPrefs.SetInt("HaveGotCoin",UnityEngine.PlayerPrefs.GetInt("HaveGotCoin", 0) + 1000);

@@ -43,15 +43,11 @@ public class Dialog:UnityEngine.MonoBehaviour {
 	{
 			UnityEngine.Vector2 i = (UnityEngine.Vector2) UnityEngine.Input.mousePosition;
 			i.y = UnityEngine.Screen.height - i.y;
-			var k = default(int);
-
 			var control = default(int);
 			
 			UnityEngine.Rect[] rects = new UnityEngine.Rect[commands.Length];
-			k = 0;
-			for (; k < rects.Length; k++) {
-				ref UnityEngine.Rect a = ref rects[k];
-				a = commands[k].GetHitRect();
+			for (int k = 0; k < rects.Length; k++) {
+				rects[k] = commands[k].GetHitRect();
 
 			}
 	

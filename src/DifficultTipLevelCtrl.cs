@@ -25,17 +25,15 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
     public int ItemType;
     public virtual void Start() { ReSetType(); }
     public virtual void ReSetType() {
-        DifficultTipLevelCtrl _ = this;
-        int _switch = DifficultyTipType;
-        if (_switch == 0) {
+        if (DifficultyTipType == 0) {
             return;
-        } else if (_switch == 1) {
+        } else if (DifficultyTipType == 1) {
             return;
-        } else if (_switch == 2) {
+        } else if (DifficultyTipType == 2) {
             return;
-        } else if (_switch == 3) { ChinaMobileFun();
-        } else if (_switch == 4) { return;
-        } else if (_switch == 5) { ChinaMobileFun(); }
+        } else if (DifficultyTipType == 3) { ChinaMobileFun();
+        } else if (DifficultyTipType == 4) { return;
+        } else if (DifficultyTipType == 5) { ChinaMobileFun(); }
     }
     private void ChinaMobileFun() {
         noNeedChangeTip = GameConstants.IsChinaMobile;
@@ -72,7 +70,6 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
         GameConstants.DifficultTipTimes = 0;
     }
     public virtual void SetStarNum(int num) {
-        DifficultTipLevelCtrl _ = this;
         if (num > 99) {
             this.transform.FindChild("1").renderer.enabled = true;
             this.transform.FindChild("2").renderer.enabled = true;
@@ -93,11 +90,10 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
             this.transform.FindChild("3").renderer.material.mainTexture = numTexture[num];
         }
         if (!noNeedChangeTip) {
-            _.EnterBigLevelChangeBigLevelTip(bigLevel);
+            EnterBigLevelChangeBigLevelTip(bigLevel);
         }
     }
     public virtual void SetLittleLevelNum(int num) {
-        DifficultTipLevelCtrl _ = this;
         levelNum = num;
         num++;
         if (num > 9) {
@@ -109,11 +105,10 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
             this.transform.FindChild("Number32").renderer.enabled = false;
         }
         if (!noNeedChangeTip) {
-            _.ChangeBigLevelTip();
+            ChangeBigLevelTip();
         }
     }
     public virtual void SetLittleLevelGameNum(int num1, int num2) {
-        DifficultTipLevelCtrl _ = this;
         num1++;
         num2++;
         if (num1 > 9) {
@@ -133,7 +128,7 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
             this.transform.FindChild("Number22").renderer.enabled = false;
         }
         if (!noNeedChangeTip) {
-            _.ChangeBigLevelTip();
+            ChangeBigLevelTip();
         }
     }
     private void EnterBigLevelChangeBigLevelTip(int bigLevel) {
@@ -256,7 +251,6 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
         }
     }
     private void Buynextscene() {
-        DifficultTipLevelCtrl _ = this;
         print("Buynextscene");
         int coins = PlayerPrefs.GetInt("TotalCoin", 0);
         int needCoin = GameConstants.KEnterBigLevel2;
@@ -279,7 +273,7 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
             } else if (bigLevel == 2) {
                 AndroidPlugin.OnEvent("snowscene");
             }
-            _.Back();
+            Back();
         }
     }
     private void Back() {
@@ -294,18 +288,15 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
         layout.canTouch = true;
     }
     private void ADNo() {
-        DifficultTipLevelCtrl _ = this;
         ((LevelSelector)GameObject.Find("Level Selector").GetComponent(typeof(LevelSelector))).ShowLittleLevel(1);
-        _.KillMe();
+        KillMe();
     }
     private void ADYes() {
-        DifficultTipLevelCtrl _ = this;
         AndroidPlugin.Purchase("removead");
         ((LevelSelector)GameObject.Find("Level Selector").GetComponent(typeof(LevelSelector))).ShowLittleLevel(1);
-        _.KillMe();
+        KillMe();
     }
     public virtual void SetBuySuccess(string name) {
-        DifficultTipLevelCtrl _ = this;
         if (name == "onelevel") {
             if (levelNum == -1) {
                 gameLevelManager.OnCurrentLevelComplete();
@@ -343,39 +334,36 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
         if (name == "smscharge1000") {
             AndroidPlugin.ShowHideAdBanner(false);
             PlayerPrefs.SetInt("TotalCoin", PlayerPrefs.GetInt("TotalCoin", 0) + 1000);
-            _.RechangeReturnUI(true);
-            _.GoToShop();
+            RechangeReturnUI(true);
+            GoToShop();
             print("SetBuySuccess: " + name);
         }
         if (name == "smscharge3000") {
             AndroidPlugin.ShowHideAdBanner(false);
             PlayerPrefs.SetInt("TotalCoin", PlayerPrefs.GetInt("TotalCoin", 0) + 3000);
-            _.RechangeReturnUI(false);
+            RechangeReturnUI(false);
             print("SetBuySuccess: " + name);
         }
     }
     public virtual void SetBuyFail(string name) {
-        DifficultTipLevelCtrl _ = this;
         print("SetBuyFail: " + name);
         if (name == "smscharge1000") {
-            _.RechangeReturnUI(true);
+            RechangeReturnUI(true);
         }
         if (name == "smscharge3000") {
-            _.RechangeReturnUI(false);
+            RechangeReturnUI(false);
         }
     }
     private void KillMe() {
         Destroy(gameObject);
     }
     private void GotoGetMoreGold() {
-        DifficultTipLevelCtrl _ = this;
         LevelSelector.haveSetTip = false;
         GameConstants.KMenuShopBackScene = DifficultyTipType;
-        _.GotoScene(GameConstants.KScreenShop);
+        GotoScene(GameConstants.KScreenShop);
     }
     private void GoToShop() {
-        DifficultTipLevelCtrl _ = this;
-        _.GotoScene(GameConstants.KScreenShop);
+        GotoScene(GameConstants.KScreenShop);
     }
     private void ReturnGame() {
         DressRoom.haveShowDialogFlag = false;
@@ -394,15 +382,13 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
         AndroidPlugin.SMSCharge("smscharge3000");
     }
     public virtual void OnTimer(TimerId id) {
-        DifficultTipLevelCtrl _ = this;
         if (id == TimerId.KScreenTransitionDelay && nextScene >= 0) {
-            StartCoroutine_Auto(_.LoadScene(nextScene));
+            StartCoroutine_Auto(LoadScene(nextScene));
         } else if (id == TimerId.K6sDelay) {
-            _.RechangeReturnUI(true);
+            RechangeReturnUI(true);
         }
     }
     private void RechangeReturnUI(bool flag) {
-        DifficultTipLevelCtrl _ = this;
         int coins = PlayerPrefs.GetInt("TotalCoin", 0);
         int needCoin = GameConstants.KLittleLevel;
         if (bigLevel == 2) {
@@ -411,7 +397,7 @@ public class DifficultTipLevelCtrl : MonoBehaviour {
         if (DifficultyTipType == 3) {
             if (isItemReturnFlag) {
                 isItemReturnFlag = false;
-                _.ReturnGame();
+                ReturnGame();
             } else if (flag) {
                 this.transform.position = new Vector3(0, 40, 0);
                 Replay();

@@ -22,24 +22,23 @@ public class GetCoin:UnityEngine.MonoBehaviour {
 
 		public virtual void GetFreeCoinsSuccess (string name)
 	{
-		string name1 = name;
 
-		if(name1 == "500")
+		if(name == "500")
 		{
             UnityEngine.PlayerPrefs.SetInt("TotalCoin",UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 500);
 
 		}
-		else if(name1 == "1000")
+		else if(name == "1000")
 		{
             UnityEngine.PlayerPrefs.SetInt("TotalCoin",UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 1000);
 
 		}
-		else if(name1 == "2000")
+		else if(name == "2000")
 		{
             UnityEngine.PlayerPrefs.SetInt("TotalCoin",UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 2000);
 
 		}
-		else if(name1 == "5500")
+		else if(name == "5500")
 		{
             UnityEngine.PlayerPrefs.SetInt("TotalCoin",UnityEngine.PlayerPrefs.GetInt("TotalCoin", 0) + 5500);
 

@@ -17,27 +17,24 @@ public class GiveStarCtrl:UnityEngine.MonoBehaviour {
 	
 	private void ButtonNo ()
 	{
-		var self = (GiveStarCtrl) (object)this;
 		UnityEngine.MonoBehaviour.print((object)("ButtonNo"));
 		UnityEngine.PlayerPrefs.SetInt("GiveStar",1);
-		self.KillMe();
+		KillMe();
 	}
 	
 	private void ButtonLater ()
 	{
-		var self = (GiveStarCtrl) (object)this;
 		UnityEngine.MonoBehaviour.print((object)("ButtonLater"));
 		UnityEngine.PlayerPrefs.SetInt("GiveStar",0);
-		self.KillMe();
+		KillMe();
 	}
 	
 	private void ButtonYes ()
 	{
-		GiveStarCtrl self = (GiveStarCtrl) (object)this;
 		UnityEngine.MonoBehaviour.print((object)("ButtonYes"));
 		AndroidPlugin.Rate(GameConstants.RateAddress);
 		UnityEngine.PlayerPrefs.SetInt("GiveStar",1);
-		self.KillMe();
+		KillMe();
 	}
 	
 	private void KillMe ()

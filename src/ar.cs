@@ -25,7 +25,6 @@ public class ar:UnityEngine.MonoBehaviour {
 
 	public virtual void Awake ()
 	{
-		var self = (ar) (object)this;
 		timer = (Timer) (object) ((UnityEngine.Component) this).GetComponent(typeof(Timer));
 		
 		AndroidPlugin.ShowHideAdBanner(false);
@@ -45,9 +44,7 @@ public class ar:UnityEngine.MonoBehaviour {
 		commands[0].SetId(GameConstants.KMenuShopBack);
 		commands[0].SetHitRect(Utils.Map3DPlaneTo2D(((UnityEngine.Component)commands[0]).gameObject, 84*xs, 70*xs));	
 
-		var iter = 1;
-		iter = 1;
-		for (; iter < 5; iter++) {
+		for (int iter = 1; iter < 5; iter++) {
             commands[iter] = (AnimPlane) (object) elementArray[iter - 1].GetComponent(typeof(AnimPlane));
 			commands[iter].SetId(GameConstants.KMenuShopSelect);
 			commands[iter].SetHitRect(Utils.Map3DPlaneTo2D(((UnityEngine.Component)commands[iter]).gameObject, 588*xs, 76*xs));
@@ -55,7 +52,7 @@ public class ar:UnityEngine.MonoBehaviour {
 
 		backScene = GameConstants.KMenuFreeCoinsBackScene;
 
-		self.SetSelectBg();
+		SetSelectBg();
 	}
 
 	public virtual void Start ()
@@ -69,19 +66,16 @@ public class ar:UnityEngine.MonoBehaviour {
 
 	public virtual void Update ()
 	{
-		var self = (ar) (object)this;
 		if (btnEnable) 
 		{
 			UnityEngine.Vector2 i = (UnityEngine.Vector2) UnityEngine.Input.mousePosition;
 			i.y = UnityEngine.Screen.height - i.y;
-			var k = default(int);
 			var control = default(int);
 			
 			UnityEngine.Rect[] rects = new UnityEngine.Rect[commands.Length];
-			k=0;
-			for(; k<rects.Length; k++)
+			for(int k=0; k<rects.Length; k++)
 			{
-				ref UnityEngine.Rect a = ref rects[k]; a = commands[k].GetHitRect();;
+				rects[k] = commands[k].GetHitRect();
 			}
 			
 			if(UnityEngine.Input.GetMouseButtonDown(0))
@@ -105,28 +99,27 @@ public class ar:UnityEngine.MonoBehaviour {
 					{
 						if(control == 0)
 						{
-							int backSceneVar = backScene;
-							if(backSceneVar == 0)
+							if(backScene == 0)
 							{
-								self.GotoScene(GameConstants.KScreenShop);
+								GotoScene(GameConstants.KScreenShop);
 								GameConstants.KMenuComeFromFreeCoins = 1;
 							}
-							else if(backSceneVar == 1)
-								self.GotoScene(GameConstants.KScreenHome);
-							else if(backSceneVar == 2)
-								self.GotoScene(GameConstants.KScreenStage);
-							else if(backSceneVar == 3)
-								self.GotoScene(GameConstants.KScreenLevel);
-							else if(backSceneVar == 4)
-								self.GotoScene(GameConstants.KScreenGame);
+							else if(backScene == 1)
+								GotoScene(GameConstants.KScreenHome);
+							else if(backScene == 2)
+								GotoScene(GameConstants.KScreenStage);
+							else if(backScene == 3)
+								GotoScene(GameConstants.KScreenLevel);
+							else if(backScene == 4)
+								GotoScene(GameConstants.KScreenGame);
 							else
-								self.GotoScene(GameConstants.KScreenHome);
+								GotoScene(GameConstants.KScreenHome);
 						}
 						else
 						{
 							selectIndex = control - 1;
-							self.SetSelectBg();
-							self.GetFreeCoins();
+							SetSelectBg();
+							GetFreeCoins();
 						}
 					}
 				}
@@ -147,18 +140,17 @@ public class ar:UnityEngine.MonoBehaviour {
 	private void GetFreeCoins ()
 	{
 		string freeCoinsName = null;
-		var index = (int) selectIndex;
-		if(index != 0)
+		if(selectIndex != 0)
 		{
-			if(index == 1)
+			if(selectIndex == 1)
 			{
                 freeCoinsName = "1000";
 			}
-			else if(index == 2)
+			else if(selectIndex == 2)
 			{
 				freeCoinsName = "2000";
 			}
-			else if(index == 3)
+			else if(selectIndex == 3)
 			{
 				freeCoinsName = "5500";
 			}
@@ -184,9 +176,7 @@ public class ar:UnityEngine.MonoBehaviour {
 
 	private void SetSelectBg ()
 	{
-		var k = default(int);
-
-		for (k = 0; k < elementSelect.Length; k++) {
+		for (int k = 0; k < elementSelect.Length; k++) {
 			if(k == selectIndex)
 				((UnityEngine.Component)elementSelect[k].transform).renderer.enabled = true;
 			else
@@ -196,11 +186,10 @@ public class ar:UnityEngine.MonoBehaviour {
 	
 	public virtual void OnTimer (TimerId id)
 		{
-		var self = (ar) (object)this;
 		if(id == TimerId.KScreenTransitionDelay)
 		{
 			if(nextScene >= 0)
-				StartCoroutine_Auto(self.LoadScene(nextScene));
+				StartCoroutine_Auto(LoadScene(nextScene));
 		}
 	}
 
