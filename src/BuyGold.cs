@@ -93,7 +93,7 @@ public class BuyGold:UnityEngine.MonoBehaviour {
 	public virtual void GoToGold ()
 	{
 		ReSetPosition();
-		if(scriptWithMethodToInvoke != (UnityEngine.Object)null){
+		if(scriptWithMethodToInvoke != null){
 			scriptWithMethodToInvoke.SendMessage("GoToGold") ;
 		}
 		
@@ -102,7 +102,7 @@ public class BuyGold:UnityEngine.MonoBehaviour {
 	public virtual void GoBack ()
 	{
 		ReSetPosition();
-		if(scriptWithMethodToInvoke != (UnityEngine.Object)null){
+		if(scriptWithMethodToInvoke != null){
 			scriptWithMethodToInvoke.SendMessage("GoBack") ;
 		}
 	}
@@ -121,7 +121,7 @@ public class BuyGold:UnityEngine.MonoBehaviour {
 
 	public virtual void BuyItem ()
 	{       
-		if(scriptWithMethodToInvoke != (UnityEngine.Object)null){
+		if(scriptWithMethodToInvoke != null){
 			scriptWithMethodToInvoke.SendMessage("BuyItem") ;
 		}
 	}

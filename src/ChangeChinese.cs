@@ -8,21 +8,19 @@ public class ChangeChinese:UnityEngine.MonoBehaviour {
 		bool isChineseLanguage = UnityEngine.Application.systemLanguage.ToString() == "Chinese";
 		print("isChineseLanguage:" + UnityEngine.Application.systemLanguage);
 		if (isChineseLanguage) {
-            UnityEngine.Font chineseFont = null;
-            UnityEngine.Material chinaeseMaterial = null;
-            chineseFont=((object) UnityEngine.Resources.Load("Chinese/ChineseFont")) as UnityEngine.Font;
-            chinaeseMaterial=((object) UnityEngine.Resources.Load("Chinese/ChineseMaterial")) as UnityEngine.Material;
-			((UnityEngine.Component) ((UnityEngine.Component)this.transform.FindChild("GoldEleBuy"))).renderer.material.mainTexture = getChineseTexture;
+			UnityEngine.Font chineseFont = UnityEngine.Resources.Load("Chinese/ChineseFont") as UnityEngine.Font;
+			UnityEngine.Material chineseMaterial = UnityEngine.Resources.Load("Chinese/ChineseMaterial") as UnityEngine.Material;
+			this.transform.FindChild("GoldEleBuy").renderer.material.mainTexture = getChineseTexture;
 			
-			((UnityEngine.TextMesh) (object) ((UnityEngine.Component) ((UnityEngine.Component) this.transform.FindChild("price")).GetComponent(typeof(UnityEngine.TextMesh)))).text = price;
-			((UnityEngine.TextMesh) (object) ((UnityEngine.Component) ((UnityEngine.Component) this.transform.FindChild("price")).GetComponent(typeof(UnityEngine.TextMesh)))).font = chineseFont;
-			((UnityEngine.TextMesh) (object) ((UnityEngine.Component) ((UnityEngine.Component) this.transform.FindChild("price")).GetComponent(typeof(UnityEngine.TextMesh)))).characterSize = 0.25f;
-			((UnityEngine.Component) ((UnityEngine.Component) this.transform.FindChild("price"))).renderer.material = chinaeseMaterial;
+			((UnityEngine.TextMesh) this.transform.FindChild("price").GetComponent(typeof(UnityEngine.TextMesh))).text = price;
+			((UnityEngine.TextMesh) this.transform.FindChild("price").GetComponent(typeof(UnityEngine.TextMesh))).font = chineseFont;
+			((UnityEngine.TextMesh) this.transform.FindChild("price").GetComponent(typeof(UnityEngine.TextMesh))).characterSize = 0.25f;
+			this.transform.FindChild("price").renderer.material = chineseMaterial;
 			
-			((UnityEngine.TextMesh) (object) ((UnityEngine.Component) ((UnityEngine.Component) this.transform.FindChild("item")).GetComponent(typeof(UnityEngine.TextMesh)))).text = text;
-			((UnityEngine.TextMesh) (object) ((UnityEngine.Component) ((UnityEngine.Component) this.transform.FindChild("item")).GetComponent(typeof(UnityEngine.TextMesh)))).font = chineseFont;
-			((UnityEngine.TextMesh) (object) ((UnityEngine.Component) ((UnityEngine.Component) this.transform.FindChild("item")).GetComponent(typeof(UnityEngine.TextMesh)))).characterSize = 0.25f;
-			((UnityEngine.Component) ((UnityEngine.Component) this.transform.FindChild("item"))).renderer.material = chinaeseMaterial;
+			((UnityEngine.TextMesh) this.transform.FindChild("item").GetComponent(typeof(UnityEngine.TextMesh))).text = text;
+			((UnityEngine.TextMesh) this.transform.FindChild("item").GetComponent(typeof(UnityEngine.TextMesh))).font = chineseFont;
+			((UnityEngine.TextMesh) this.transform.FindChild("item").GetComponent(typeof(UnityEngine.TextMesh))).characterSize = 0.25f;
+			this.transform.FindChild("item").renderer.material = chineseMaterial;
 		}
 		}
 	

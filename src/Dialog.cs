@@ -25,18 +25,18 @@ public class Dialog:UnityEngine.MonoBehaviour {
 		{
 			xs = 1.0f;
 		}
-		commands[0] = (AnimPlane)(object) btn[0].GetComponent(typeof(AnimPlane));
+		commands[0] = (AnimPlane) btn[0].GetComponent(typeof(AnimPlane));
 		commands[0].SetId(GameConstants.KMenuShopScrollBarBtn);
-		commands[0].SetHitRect(Utils.Map3DPlaneTo2D(((UnityEngine.Component)commands[0]).gameObject, 88*xs, 52*xs));
+		commands[0].SetHitRect(Utils.Map3DPlaneTo2D(commands[0].gameObject, 88*xs, 52*xs));
 
-        commands[1] = (AnimPlane)(object)btn[1].GetComponent(typeof(AnimPlane));
+        commands[1] = (AnimPlane) btn[1].GetComponent(typeof(AnimPlane));
         commands[1].SetId(GameConstants.KMenuShopScrollBarBtn);
-        commands[1].SetHitRect(Utils.Map3DPlaneTo2D(((UnityEngine.Component)commands[1]).gameObject, 103 * xs, 50 * xs));
+        commands[1].SetHitRect(Utils.Map3DPlaneTo2D(commands[1].gameObject, 103 * xs, 50 * xs));
 	}
 	
 	public virtual void Start ()
 	{
-		((UnityEngine.TextMesh) (object) word.GetComponent(typeof(UnityEngine.TextMesh))).text = text;
+		((UnityEngine.TextMesh) word.GetComponent(typeof(UnityEngine.TextMesh))).text = text;
 	}
 	
 	public virtual void Update ()
@@ -84,7 +84,7 @@ public class Dialog:UnityEngine.MonoBehaviour {
 	{	
 		
 		UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)this).gameObject);
-		if(scriptWithMethodToInvoke != (UnityEngine.Object)null && methodYes != string.Empty){
+		if(scriptWithMethodToInvoke != null && methodYes != string.Empty){
 			scriptWithMethodToInvoke.SendMessage(methodYes) ;
 		}
 	}
@@ -92,7 +92,7 @@ public class Dialog:UnityEngine.MonoBehaviour {
 	public virtual void No ()
 	{
 		UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)this).gameObject);
-		if(scriptWithMethodToInvoke != (UnityEngine.Object)null && methodNo != string.Empty){
+		if(scriptWithMethodToInvoke != null && methodNo != string.Empty){
 			scriptWithMethodToInvoke.SendMessage(methodNo) ;
 		}
 	}

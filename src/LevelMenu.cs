@@ -51,13 +51,13 @@ public class LevelMenu : MonoBehaviour
 		GameObject gameObject = GameObject.Find("/Animation Planes/Back");
 		float num = GameConstants.KUIBackPosX[Utils.GetScreenResProfile()];
 		Vector3 localPosition = gameObject.transform.localPosition;
-		float num3 = localPosition.x = num;
-		Vector3 vector = gameObject.transform.localPosition = localPosition;
+		localPosition.x = num;
+		gameObject.transform.localPosition = localPosition;
 		GameObject gameObject2 = GameObject.Find("/Animation Planes/Difficulty");
 		float num4 = GameConstants.KUIStageDifficultyPosX[Utils.GetScreenResProfile()];
 		Vector3 localPosition2 = gameObject2.transform.localPosition;
-		float num6 = localPosition2.x = num4;
-		Vector3 vector2 = gameObject2.transform.localPosition = localPosition2;
+		localPosition2.x = num4;
+		gameObject2.transform.localPosition = localPosition2;
 		commands = new AnimPlane[1];
 		commands[0] = (AnimPlane)GameObject.Find("/Animation Planes/Back/Label").GetComponent(typeof(AnimPlane));
 		commands[0].SetId(GameConstants.KMenuBack);
@@ -83,7 +83,7 @@ public class LevelMenu : MonoBehaviour
 		{
 			bgMusic.Stop();
 		}
-		if (timer != (Timer)null)
+		if (timer != null)
 		{
 			timer.Reset();
 		}

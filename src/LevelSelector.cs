@@ -138,8 +138,8 @@ public class LevelSelector : MonoBehaviour
 		{
 			scale = (float)1.3;
 		}
-		layout = (ScrollMenuLayout)GetComponent(typeof(ScrollMenuLayout)) as ScrollMenuLayout;
-		timer = (Timer)GetComponent(typeof(Timer)) as Timer;
+		layout = (ScrollMenuLayout)GetComponent(typeof(ScrollMenuLayout));
+		timer = (Timer)GetComponent(typeof(Timer));
 		texLevelThumb = new Texture2D[GameConstants.KMaxLevel];
 		levels = new LevelPanel[GameConstants.KMaxLevel];
 		for (int i = 0; i < levels.Length; i++)

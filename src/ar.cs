@@ -25,7 +25,7 @@ public class ar:UnityEngine.MonoBehaviour {
 
 	public virtual void Awake ()
 	{
-		timer = (Timer) (object) ((UnityEngine.Component) this).GetComponent(typeof(Timer));
+		timer = (Timer) GetComponent(typeof(Timer));
 		
 		AndroidPlugin.ShowHideAdBanner(false);
 		
@@ -40,14 +40,14 @@ public class ar:UnityEngine.MonoBehaviour {
 
 		commands = new AnimPlane[5];
 
-		commands[0] = (AnimPlane)(object) UnityEngine.GameObject.Find("/Animation Planes/Back").GetComponent(typeof(AnimPlane));
+		commands[0] = (AnimPlane) UnityEngine.GameObject.Find("/Animation Planes/Back").GetComponent(typeof(AnimPlane));
 		commands[0].SetId(GameConstants.KMenuShopBack);
-		commands[0].SetHitRect(Utils.Map3DPlaneTo2D(((UnityEngine.Component)commands[0]).gameObject, 84*xs, 70*xs));	
+		commands[0].SetHitRect(Utils.Map3DPlaneTo2D(commands[0].gameObject, 84*xs, 70*xs));	
 
 		for (int iter = 1; iter < 5; iter++) {
-            commands[iter] = (AnimPlane) (object) elementArray[iter - 1].GetComponent(typeof(AnimPlane));
+            commands[iter] = (AnimPlane) elementArray[iter - 1].GetComponent(typeof(AnimPlane));
 			commands[iter].SetId(GameConstants.KMenuShopSelect);
-			commands[iter].SetHitRect(Utils.Map3DPlaneTo2D(((UnityEngine.Component)commands[iter]).gameObject, 588*xs, 76*xs));
+			commands[iter].SetHitRect(Utils.Map3DPlaneTo2D(commands[iter].gameObject, 588*xs, 76*xs));
 		}
 
 		backScene = GameConstants.KMenuFreeCoinsBackScene;
@@ -57,7 +57,7 @@ public class ar:UnityEngine.MonoBehaviour {
 
 	public virtual void Start ()
 	{
-		if(timer != (UnityEngine.Object)null)
+		if(timer != null)
 			timer.Reset();
 
 		nextScene = -1;
@@ -160,7 +160,7 @@ public class ar:UnityEngine.MonoBehaviour {
 			freeCoinsName = "500";
 		}
 		
-		((GetCoin) (object) ((UnityEngine.Component)UnityEngine.GameObject.Find("GetFreeCoins").transform).GetComponent(typeof(GetCoin))).Get(freeCoinsName);
+		((GetCoin) UnityEngine.GameObject.Find("GetFreeCoins").transform.GetComponent(typeof(GetCoin))).Get(freeCoinsName);
 	}
 
 	public virtual void GotoScene (int scene)
@@ -178,9 +178,9 @@ public class ar:UnityEngine.MonoBehaviour {
 	{
 		for (int k = 0; k < elementSelect.Length; k++) {
 			if(k == selectIndex)
-				((UnityEngine.Component)elementSelect[k].transform).renderer.enabled = true;
+				elementSelect[k].transform.renderer.enabled = true;
 			else
-				((UnityEngine.Component)elementSelect[k].transform).renderer.enabled = false;
+				elementSelect[k].transform.renderer.enabled = false;
 		}
 	}
 	
