@@ -168,10 +168,10 @@ public class LevelSelector : MonoBehaviour
 		if (!isOtherComeInFlag)
 		{
 			int num = 1;
-			while (num <= 18)
+			while (num <= GameConstants.KMaxLevel)
 			{
 				UnityScript.Lang.Array array = gameLevelManager.GetGameLevel()[GameConstants.KBigLevel] as UnityScript.Lang.Array;
-				gameLevelInfo = array[18 - num] as GameLevelInfo;
+				gameLevelInfo = array[GameConstants.KMaxLevel - num] as GameLevelInfo;
 				if (gameLevelInfo.status != GameLevelStatus.Locked)
 				{
 					break;
