@@ -170,7 +170,7 @@ public class LevelSelector : MonoBehaviour
 			int num = 1;
 			while (num <= GameConstants.KMaxLevel)
 			{
-				UnityScript.Lang.Array array = gameLevelManager.GetGameLevel()[GameConstants.KBigLevel] as UnityScript.Lang.Array;
+				UnityScript.Lang.Array array = (UnityScript.Lang.Array)gameLevelManager.GetGameLevel()[GameConstants.KBigLevel];
 				gameLevelInfo = array[GameConstants.KMaxLevel - num] as GameLevelInfo;
 				if (gameLevelInfo.status != GameLevelStatus.Locked)
 				{
@@ -213,7 +213,7 @@ public class LevelSelector : MonoBehaviour
 		if (levels[curSel].GetHitRect().Contains(vector))
 		{
 			UnityScript.Lang.Array array = gameLevelManager.GetGameLevel();
-			UnityScript.Lang.Array array2 = array[(int)diff] as UnityScript.Lang.Array;
+			UnityScript.Lang.Array array2 = (UnityScript.Lang.Array)array[(int)diff];
 			GameLevelInfo gameLevelInfo = array2[curSel] as GameLevelInfo;
 			if (gameLevelInfo.status == GameLevelStatus.Locked)
 			{
